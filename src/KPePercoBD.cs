@@ -379,6 +379,9 @@ namespace KPePercoBD {
         public void Set_Appserver(string valueA, string valueB) {
             this.g_valueA = valueA;
             this.g_valueB = valueB;
+            if (this.com != null) {
+                (this.com as System.ServiceModel.IClientChannel).Abort();
+            }
             this.com = new KactusDiscovery.ServiceWrapper<ServiceReference.IKPePercoWCF>(valueA, valueB).Channel;
         }
         
