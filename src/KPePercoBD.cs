@@ -17,9 +17,9 @@ namespace KPePercoBD {
         
         private string g_Txterror;
         
-        private string g_valueA;
+        private string g_servidor;
         
-        private string g_valueB;
+        private string g_servicio;
         
         private string Message = "El tiempo de inactividad ha sido superado, por favor ingrese nuevamente";
         
@@ -370,19 +370,19 @@ namespace KPePercoBD {
         }
         
         private void InicializaServer() {
-            this.Set_Appserver(this.g_valueA, this.g_valueB);
+            this.Set_Appserver(this.g_servidor, this.g_servicio);
             if ((this.ProgramLogin(this.g_data_in, out this.g_data_out, out this.g_Txterror) == 1)) {
                 throw new System.Runtime.InteropServices.COMException(this.g_Txterror);
             }
         }
         
-        public void Set_Appserver(string valueA, string valueB) {
-            this.g_valueA = valueA;
-            this.g_valueB = valueB;
+        public void Set_Appserver(string servidor, string servicio) {
+            this.g_servidor = servidor;
+            this.g_servicio = servicio;
             if (this.com != null) {
                 (this.com as System.ServiceModel.IClientChannel).Abort();
             }
-            this.com = new KactusDiscovery.ServiceWrapper<ServiceReference.IKPePercoWCF>(valueA, valueB).Channel;
+            this.com = new KactusDiscovery.ServiceWrapper<ServiceReference.IKPePercoWCF>(servidor, servicio).Channel;
         }
         
         private void OnChannelFaulted(object sender, System.EventArgs e) {
@@ -403,7 +403,7 @@ namespace KPePercoBD {
     [System.Runtime.InteropServices.GuidAttribute("98AA6450-926D-462B-B57C-8C7DC3F1F4EF")]
     public interface IKPePerco {
         
-        void Set_Appserver(string valueA, string valueB);
+        void Set_Appserver(string servidor, string servicio);
         
         int ProgramLogin(object p_data_in, out object p_data_out, out string p_txtError);
         

@@ -4,10 +4,10 @@ namespace KactusDiscovery {
 
         public T Channel { get; }
 
-        public ServiceWrapper(string valueA, string valueB) {
+        public ServiceWrapper(string servidor, string servicio) {
             System.ServiceModel.ChannelFactory<T> factory = new System.ServiceModel.ChannelFactory<T>(
                 new System.ServiceModel.NetTcpBinding(System.ServiceModel.SecurityMode.None),
-                new System.ServiceModel.EndpointAddress("net.tcp://" + valueA + "/" + valueB));
+                new System.ServiceModel.EndpointAddress("net.tcp://" + servidor + "/" + servicio));
             KnownTypesOperationBehavior.Aplicar(factory.Endpoint);
             this.Channel = factory.CreateChannel();
         }
