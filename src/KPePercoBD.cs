@@ -193,9 +193,8 @@ namespace KPePercoBD {
         public int ProgramLogin(object p_data_in, out object p_data_out, out string p_txtError) {
             try {
                 this.g_data_in = p_data_in;
-                object[] pDataIN = ((object[])(p_data_in));
                 object[] pDataOUT;
-                int retorno = com.ProgramLogin(pDataIN, out pDataOUT, out p_txtError);
+                int retorno = com.ProgramLogin((object[])p_data_in, out pDataOUT, out p_txtError);
                 p_data_out = pDataOUT;
                 return retorno;
             }
@@ -279,9 +278,8 @@ namespace KPePercoBD {
         
         public void BuscarPathProgramaArreglo(object pArrPrograma, string pStParams, string pStTipUsua, string pStCodUsua, out object pDataOUT) {
             try {
-                object[] pArrPrograma1 = ((object[])(pArrPrograma));
                 object[] pDataOUT1;
-                com.BuscarPathProgramaArreglo(pArrPrograma1, pStParams, pStTipUsua, pStCodUsua, out pDataOUT1);
+                com.BuscarPathProgramaArreglo((object[])pArrPrograma, pStParams, pStTipUsua, pStCodUsua, out pDataOUT1);
                 pDataOUT = pDataOUT1;
             }
             catch (System.ServiceModel.FaultException fx) {
@@ -300,9 +298,7 @@ namespace KPePercoBD {
         
         public int GenerarRMT(object pDataIN) {
             try {
-                object[] pDataIN1 = ((object[])(pDataIN));
-                int retorno = com.GenerarRMT(pDataIN1);
-                return retorno;
+                return com.GenerarRMT((object[])pDataIN);
             }
             catch (System.ServiceModel.FaultException fx) {
                 throw new System.Runtime.InteropServices.COMException(fx.Message);
@@ -320,8 +316,7 @@ namespace KPePercoBD {
         
         public void AsignaEmpresa(object pDataIN) {
             try {
-                object[] pDataIN1 = ((object[])(pDataIN));
-                com.AsignaEmpresa(pDataIN1);
+                com.AsignaEmpresa((object[])pDataIN);
             }
             catch (System.ServiceModel.FaultException fx) {
                 throw new System.Runtime.InteropServices.COMException(fx.Message);
@@ -339,9 +334,8 @@ namespace KPePercoBD {
         
         public int EjecutarSQL(object pDataIN, out object pDataOUT, out string pStError) {
             try {
-                object[] pDataIN1 = ((object[])(pDataIN));
                 object[] pDataOUT1;
-                int retorno = com.EjecutarSQL(pDataIN1, out pDataOUT1, out pStError);
+                int retorno = com.EjecutarSQL((object[])pDataIN, out pDataOUT1, out pStError);
                 pDataOUT = pDataOUT1;
                 return retorno;
             }
@@ -350,17 +344,15 @@ namespace KPePercoBD {
             }
             catch (System.ServiceModel.CommunicationException) {
                 this.InicializaServer();
-                object[] pDataIN1 = ((object[])(pDataIN));
                 object[] pDataOUT1;
-                int retorno = com.EjecutarSQL(pDataIN1, out pDataOUT1, out pStError);
+                int retorno = com.EjecutarSQL((object[])pDataIN, out pDataOUT1, out pStError);
                 pDataOUT = pDataOUT1;
                 return retorno;
             }
             catch (System.TimeoutException) {
                 this.InicializaServer();
-                object[] pDataIN1 = ((object[])(pDataIN));
                 object[] pDataOUT1;
-                int retorno = com.EjecutarSQL(pDataIN1, out pDataOUT1, out pStError);
+                int retorno = com.EjecutarSQL((object[])pDataIN, out pDataOUT1, out pStError);
                 pDataOUT = pDataOUT1;
                 return retorno;
             }
