@@ -65,9 +65,7 @@ namespace KPePercoBD {
             if (Params is System.DBNull) {
                 Params = "";
             }
-            object[] Params1 = ((Params is object[]) 
-                        && !(Params is System.DBNull)) ? ((object[])(Params)) : new object[] {
-                    Params};
+            object[] Params1 = (Params is object[]) ? (object[])Params : new object[] { Params };
             try {
                 object retorno = com.AS_GetRecords(ProviderName, Count, out RecsOut, Options, CommandText, ref Params1, ref OwnerData);
                 Params = "";
@@ -94,9 +92,7 @@ namespace KPePercoBD {
         }
         
         public object AS_DataRequest(string ProviderName, object Data) {
-            object[] Data1 = ((Data is System.DBNull) 
-                        != true) ? ((object[])(Data)) : new object[] {
-                    ""};
+            object[] Data1 = (Data is System.DBNull) ? new object[] { "" } : (object[])Data;
             try {
                 return com.AS_DataRequest(ProviderName, Data1);
             }
@@ -217,9 +213,7 @@ namespace KPePercoBD {
         }
         
         public int Generic(object pDataIN, out object pDataOUT) {
-            object[] pDataIN1 = ((pDataIN is System.DBNull) 
-                        == true) ? new object[] {
-                    ""} : ((object[])(pDataIN));
+            object[] pDataIN1 = (pDataIN is System.DBNull) ? new object[] { "" } : (object[])pDataIN;
             try {
                 object[] pDataOUT1;
                 int retorno = com.Generic(pDataIN1, out pDataOUT1);
@@ -387,7 +381,7 @@ namespace KPePercoBD {
 				} else{
 					(this.com as System.ServiceModel.IClientChannel).Close();
 				}	
-			};
+			}
 		}
     }
     
